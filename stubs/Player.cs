@@ -47,19 +47,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			// Scripts that a Start adds get their Start in the same frame.
-			for (MonoBehaviour[] starting; (starting = Running().Where(b => !b.started).ToArray()).Length > 0;)
-			{
-				foreach (MonoBehaviour behaviour in starting)
-				{
-					behaviour.started = true;
-					Call(behaviour, "Start");
-				}
-			}
-			foreach (MonoBehaviour behaviour in Running().Where(b => b.started))
-			{
-				Call(behaviour, "Update");
-			}
 			foreach (Invocation invocation in invokes.Where(i => i.due <= time + 1e-6).ToArray())
 			{
 				if (!invokes.Contains(invocation))
@@ -78,6 +65,19 @@ namespace UnityEngine
 				{
 					Debug.Log("Trying to Invoke method: " + invocation.target.GetType().Name + "." + invocation.method + " couldn't be called.");
 				}
+			}
+			// Invokes come before Update, and scripts that they or a Start add get their Start in the same frame.
+			for (MonoBehaviour[] starting; (starting = Running().Where(b => !b.started).ToArray()).Length > 0;)
+			{
+				foreach (MonoBehaviour behaviour in starting)
+				{
+					behaviour.started = true;
+					Call(behaviour, "Start");
+				}
+			}
+			foreach (MonoBehaviour behaviour in Running().Where(b => b.started))
+			{
+				Call(behaviour, "Update");
 			}
 			foreach (Coroutine coroutine in coroutines.Where(c => c.resumeAt <= time + 1e-6).ToArray())
 			{
