@@ -441,7 +441,7 @@ public class DressUpScript : BaseMenu {
 		SoundManager.Instance.Play_OneShot ();
 		SoundManager.Instance.Feed_Back ();
 		ShoesChange.SetActive (true);
-		Invoke ("waitforDress", 0.5f);
+		Invoke ("waitfordress", 0.5f);
 		PlayerPrefs.SetInt ("Shoes", ShoesObj);
 		action3 = true;
 		ShoesChange.GetComponent<Image> ().sprite = shoes[ShoesObj];

@@ -141,7 +141,7 @@ public class NavigationTests : Scene
 	[Fact]
 	public void LevelCompleteGoesHomeReplaysTheSameScreenOrOpensTheMap()
 	{
-		Do("GameStats.UnlockAllLevels", "OnPlayButtonClicked", "wait 1.5", "LevelBtnCallBack 3", "wait 3.3");
+		OpenLevel(3);
 		DressUpScript dressUp = Top<DressUpScript>();
 		Game.pimplecount = Game.darkcircle = Game.splashcount = Game.leafCount = Game.stickCount = 2;
 		Do("OnNextLevelFromGirlDressUp", "ReplyBtnCallBack");
@@ -161,7 +161,7 @@ public class NavigationTests : Scene
 		PlayerPrefs.SetInt("Dress", 3);
 		PlayerPrefs.SetInt("BoyShirt", 7);
 		PlayerPrefs.SetInt("Tie", 2);
-		Do("GameStats.UnlockAllLevels", "OnPlayButtonClicked", "wait 1.5", "LevelBtnCallBack 6", "wait 3.3");
+		OpenLevel(6);
 		EndScene end = Top<EndScene>();
 		Assert.Same(end.Dress[3], end.DressChange.GetComponent<Image>().sprite);
 		Assert.Same(end.shirtArry[7], end.shirtChange.GetComponent<Image>().sprite);

@@ -38,6 +38,12 @@ public abstract class Scene : IDisposable
 		}
 	}
 
+	// Opens the level from the main menu with every level unlocked, as a player would.
+	protected static void OpenLevel(int level)
+	{
+		Do("GameStats.UnlockAllLevels", "OnPlayButtonClicked", "wait 1.5", "LevelBtnCallBack " + level, "wait 3.3");
+	}
+
 	protected static T Top<T>() where T : BaseMenu
 	{
 		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
