@@ -507,7 +507,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                 other.gameObject.SetActive(false);
                 SoapSpaScript.instance.handPointer.SetActive(false);
                 GameManager.Instance.splashcount++;
-                print("Cotton" + GameManager.Instance.pimplecount);
+                print("Cotton" + GameManager.Instance.splashcount);
 
             }
         }
@@ -515,12 +515,14 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
     private void OnTriggerStay2D(Collider2D other)
     {
 
-        // isRubbing is never set true here, so each physics step inside the target calls
-        // InvokeRepeating again. That stacks repeating StartFillingBar calls, and they all stop
-        // together on exit or when the bar is full.
-        if (other.name == itemToRub.name && actionOnItem == ActionOnItem.DragRubExit && !isRubbing)
+        // The repeating StartFillingBar starts once per contact; isRubbing is cleared on exit.
+        if (other.name == itemToRub.name && actionOnItem == ActionOnItem.DragRubExit)
         {
-            InvokeRepeating("StartFillingBar", 0.00f, timeToCompleteRubbing);
+            if (!isRubbing)
+            {
+                isRubbing = true;
+                InvokeRepeating("StartFillingBar", 0.00f, timeToCompleteRubbing);
+            }
 
             if (transform.name == "Soap")
             {
