@@ -375,7 +375,7 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		Material()
+		internal Material()
 		{
 		}
 
