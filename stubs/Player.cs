@@ -67,9 +67,9 @@ namespace UnityEngine
 				}
 			}
 			// Invokes come before Update, and scripts that they or a Start add get their Start in the same frame.
-			for (MonoBehaviour[] starting; (starting = Running().Where(b => !b.started).ToArray()).Length > 0;)
+			while (Running().Any(b => !b.started))
 			{
-				foreach (MonoBehaviour behaviour in starting)
+				foreach (MonoBehaviour behaviour in Running().Where(b => !b.started))
 				{
 					behaviour.started = true;
 					Call(behaviour, "Start");
@@ -102,10 +102,11 @@ namespace UnityEngine
 			hasQuit = false;
 		}
 
-		static MonoBehaviour[] Running()
+		// The scripts to run now, each checked again when its turn comes.
+		static IEnumerable<MonoBehaviour> Running()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>())
-				.Where(b => b.enabled).ToArray().Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy).ToArray();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()
+				.Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy);
 		}
 
 		internal static IEnumerable<Component> Components(Type type)
