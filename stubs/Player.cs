@@ -217,15 +217,11 @@ namespace UnityEngine
 			}
 			else if (obj is Component component)
 			{
-				if (component is MonoBehaviour behaviour && behaviour.awoken)
+				if (component is MonoBehaviour behaviour && behaviour.awoken && behaviour.enabled && behaviour.gameObject.activeInHierarchy)
 				{
-					if (behaviour.enabled && behaviour.gameObject.activeInHierarchy)
-					{
-						Call(behaviour, "OnDisable");
-					}
-					Call(behaviour, "OnDestroy");
+					Call(behaviour, "OnDisable");
 				}
-				Forget(component);
+				DestroyComponent(component);
 				component.gameObject.components.Remove(component);
 			}
 			else
@@ -238,11 +234,7 @@ namespace UnityEngine
 		{
 			foreach (Component component in gameObject.components.ToArray())
 			{
-				if (component is MonoBehaviour behaviour && behaviour.awoken)
-				{
-					Call(behaviour, "OnDestroy");
-				}
-				Forget(component);
+				DestroyComponent(component);
 			}
 			foreach (Transform child in gameObject.transform.children.ToArray())
 			{
@@ -252,8 +244,13 @@ namespace UnityEngine
 			objects.Remove(gameObject);
 		}
 
-		static void Forget(Component component)
+		// OnDestroy, then the component's invokes and coroutines are dropped.
+		static void DestroyComponent(Component component)
 		{
+			if (component is MonoBehaviour behaviour && behaviour.awoken)
+			{
+				Call(behaviour, "OnDestroy");
+			}
 			component.destroyed = true;
 			invokes.RemoveAll(i => i.target == component);
 			coroutines.RemoveAll(c => c.owner == component);
