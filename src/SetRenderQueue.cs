@@ -28,12 +28,13 @@ public class SetRenderQueue : MonoBehaviour
 	void Update ()
 	{
 		if (ren != null) {
-			// A new material copy is made from the shared material every frame to apply
-			// renderQueue. The previous copy is not destroyed; only the last one is destroyed in
-			// OnDestroy.
-			mMat = new Material (ren.sharedMaterial);
+			// The shared material is copied once; renderQueue is applied to that copy every frame,
+			// and the copy is destroyed in OnDestroy.
+			if (mMat == null) {
+				mMat = new Material (ren.sharedMaterial);
+				ren.material = mMat;
+			}
 			mMat.renderQueue = renderQueue;
-			ren.material = mMat;
 		}
 	}
 

@@ -120,21 +120,23 @@ public class StoreAndDataTests : Scene
 	}
 
 	[Fact]
-	public void RenderQueueCopiesTheMaterialEachFrameAndDestroysTheLastCopy()
+	public void RenderQueueCopiesTheMaterialOnceAndDestroysTheCopy()
 	{
 		GameObject sparkle = new GameObject("Sparkle");
 		Renderer renderer = sparkle.AddComponent<Renderer>();
 		Material shared = renderer.sharedMaterial = new Material();
-		sparkle.AddComponent<SetRenderQueue>().renderQueue = 3100;
+		SetRenderQueue order = sparkle.AddComponent<SetRenderQueue>();
+		order.renderQueue = 3100;
 		Player.Frame();
-		Material first = renderer.material;
-		Assert.NotSame(shared, first);
-		Assert.Equal(3100, first.renderQueue);
+		Material copy = renderer.material;
+		Assert.NotSame(shared, copy);
+		Assert.Equal(3100, copy.renderQueue);
+		order.renderQueue = 3200;
 		Player.Frame();
-		Material last = renderer.material;
-		Assert.NotSame(first, last);
+		Assert.Same(copy, renderer.material);
+		Assert.Equal(3200, copy.renderQueue);
 		Object.Destroy(sparkle);
-		Assert.True(last == null);
-		Assert.False(first == null);
+		Assert.True(copy == null);
+		Assert.False(shared == null);
 	}
 }
