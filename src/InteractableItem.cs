@@ -313,7 +313,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         }
 
 
-        if (transform.name == "Perfume")
+        if (transform.name == "Perfume" || transform.name == "Towel" || transform.name == "WaterShower")
         {
             gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
@@ -406,6 +406,11 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         {
 
 
+            transform.GetComponent<Image>().sprite = orignalSprite;
+            transform.GetComponent<Image>().SetNativeSize();
+        }
+        if (transform.name == "PaintBrush")
+        {
             transform.GetComponent<Image>().sprite = orignalSprite;
             transform.GetComponent<Image>().SetNativeSize();
         }

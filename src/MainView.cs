@@ -38,7 +38,6 @@ public class MainView : BaseMenu
 			SoundManager.Instance.BGM.mute = false;
 			SoundManager.Instance.oneshot.mute = false;
 		}
-		ConsoliAds.Instance.LogScreen("MainMenu");
 	}
 
 
@@ -76,7 +75,7 @@ public class MainView : BaseMenu
 
 
 
-	void Destroy()
+	void OnDestroy()
 	{
 		iTween.Stop();
 	}
