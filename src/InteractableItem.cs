@@ -402,15 +402,10 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             transform.GetComponent<Image>().SetNativeSize();
         }
 
-        if (transform.name == "DarkRemover")
+        if (transform.name == "DarkRemover" || transform.name == "PaintBrush")
         {
 
 
-            transform.GetComponent<Image>().sprite = orignalSprite;
-            transform.GetComponent<Image>().SetNativeSize();
-        }
-        if (transform.name == "PaintBrush")
-        {
             transform.GetComponent<Image>().sprite = orignalSprite;
             transform.GetComponent<Image>().SetNativeSize();
         }
