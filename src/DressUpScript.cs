@@ -329,10 +329,10 @@ public class DressUpScript : BaseMenu {
 		SoundManager.Instance.Play_OneShot ();
 
 		for (int i = 0; i < Bars.Length; i++) {
-			Bars [i].gameObject.SetActive (false);
+			Bars [i].SetActive (false);
 			Bars[i].GetComponent<TransitionMove>().playReverse();
 		}
-		Bars [PlayerPrefs.GetInt ("DressBar")].gameObject.SetActive (true);
+		Bars [PlayerPrefs.GetInt ("DressBar")].SetActive (true);
 		Bars[PlayerPrefs.GetInt("DressBar")].GetComponent<TransitionMove>().playForward();
 		mainbar.GetComponent<TransitionMove> ().playReverse ();
 		SoundManager.Instance.Sparkle_Click();

@@ -96,8 +96,8 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         // must exist while this component is enabled, or FindGameObjectWithTag returns null and
         // these lines throw.
         myCanvas = GameObject.FindGameObjectWithTag("Canvas").GetComponent<Canvas>();
-        container = GameObject.FindGameObjectWithTag("Container").gameObject;
-        bg = GameObject.FindGameObjectWithTag("bg").gameObject;
+        container = GameObject.FindGameObjectWithTag("Container");
+        bg = GameObject.FindGameObjectWithTag("bg");
     }
     public void OnPointerClick(PointerEventData eventData)
     {
@@ -193,7 +193,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         yield return new WaitForSeconds(1.0f);
         GameObject.Find("Cucumbers").GetComponent<TransitionMove>().playReverse();
         yield return new WaitForSeconds(1.0f);
-        GameObject.Find("Cucumbers").gameObject.SetActive(false);
+        GameObject.Find("Cucumbers").SetActive(false);
     }
     public void OnDrag(PointerEventData eventData)
     {        
@@ -344,8 +344,8 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                 }
                 SoundManager.Instance.Sparkle_Click();
                 GameManager.Instance.startParticleOff();
-                GameObject.Find("Touizermain").gameObject.SetActive(false);
-                GameObject.Find("Cottonmain").gameObject.GetComponent<TransitionMove>().playForward();
+                GameObject.Find("Touizermain").SetActive(false);
+                GameObject.Find("Cottonmain").GetComponent<TransitionMove>().playForward();
                 // The hand pointer reappears after a delay, once the cotton tray has had time to
                 // slide in.
                 Invoke("handanimation", 1.5f);
@@ -360,9 +360,9 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             // is not reset here.
             if (GameManager.Instance.splashcount >= 8)
             {
-                GameObject.Find("Cottonmain").gameObject.SetActive(false);
+                GameObject.Find("Cottonmain").SetActive(false);
                 SoundManager.Instance.Sparkle_Click();
-                GameObject.Find("EyesBagTry").gameObject.GetComponent<TransitionMove>().playForward();
+                GameObject.Find("EyesBagTry").GetComponent<TransitionMove>().playForward();
                 GameManager.Instance.startParticleOff();
             }
         }
@@ -424,7 +424,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                     // The plucker finishes after 4 hairs and hides itself.
                     if (GameManager.Instance.eyehaircount >= 4)
                     {
-                        gameObject.transform.gameObject.SetActive(false);
+                        gameObject.SetActive(false);
                         BoySoapScript.instance.donePlucker = true;
                         SoundManager.Instance.Sparkle_Click();
                     }
@@ -440,8 +440,8 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                         SoapSpaScript.instance.splashsColider[i].GetComponent<BoxCollider2D>().enabled = true;
                     }
 
-                    GameObject.Find("Touizermain").gameObject.SetActive(false);
-                    GameObject.Find("Cottonmain").gameObject.GetComponent<TransitionMove>().playForward();
+                    GameObject.Find("Touizermain").SetActive(false);
+                    GameObject.Find("Cottonmain").GetComponent<TransitionMove>().playForward();
                     GameManager.Instance.pimplecount = 0;
                     GameManager.Instance.startParticleOff();
                     SoundManager.Instance.Sparkle_Click();
@@ -530,14 +530,14 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                Color a= other.gameObject.GetComponent<Image>().color;
                 // The overlay alpha changes by 0.005 per physics step while rubbing: up for layers
                 // being applied, down for razor and perfume, which remove a layer.
-                a.a =a.a+( 0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
             }
             if (transform.name == "MaskBrush")
             {
 
                 Color a = other.gameObject.GetComponent<Image>().color;
-                a.a = a.a + (0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
                 SoapSpaScript.instance.handPointer.SetActive(false);
             }
@@ -546,7 +546,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
 
                 Color a = other.gameObject.GetComponent<Image>().color;
                 BoySoapScript.instance.perfumeBtn.enabled = false;
-                a.a = a.a + (0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
                 BoySoapScript.instance.ShavingPointing.SetActive(false);
             }
@@ -555,7 +555,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
 
                 BoySoapScript.instance.mainFacePointer.SetActive(false);
                 Color a = other.gameObject.GetComponent<Image>().color;
-                a.a = a.a + (0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
             }
             if (transform.name == "ShaveRaizer")
@@ -563,7 +563,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
 
                 Color a = other.gameObject.GetComponent<Image>().color;
                 BoySoapScript.instance.boyBread.SetActive(false);
-                a.a = a.a - (0.005f);
+                a.a = a.a - 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
 
                 BoySoapScript.instance.mainFacePointer.SetActive(false);
@@ -572,14 +572,14 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             {
 
                 Color a = other.gameObject.GetComponent<Image>().color;
-                a.a = a.a + (0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
             }
             if (transform.name == "FaceWasher")
             {
                 SoapSpaScript.instance.handPointer.SetActive(false);
                 Color a = other.gameObject.GetComponent<Image>().color;
-                a.a = a.a + (0.005f);
+                a.a = a.a + 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
             }
             if (transform.name == "Perfume")
@@ -587,7 +587,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
                 Color a = other.gameObject.GetComponent<Image>().color;
                 BoySoapScript.instance.dustPointer.SetActive(false);
                 BoySoapScript.instance.creamBtn.enabled = false;
-                a.a = a.a - (0.005f);
+                a.a = a.a - 0.005f;
                 other.gameObject.GetComponent<Image>().color = a;
             }
         }
@@ -648,7 +648,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             {
             for (int i = 0; i < BoySoapScript.instance.dust.Length; i++)
             {
-                BoySoapScript.instance.dust[i].gameObject.SetActive(false);
+                BoySoapScript.instance.dust[i].SetActive(false);
             }
             BoySoapScript.instance.donePerfume = true;
             GetComponent<TransitionMove>().playReverse();
@@ -667,7 +667,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             GetComponent<TransitionMove>().playReverse();
             SoundManager.Instance.Sparkle_Click();
             GameManager.Instance.startParticleOff();
-            transform.gameObject.SetActive(false);
+            gameObject.SetActive(false);
             if (!BoySoapScript.instance.firstTimePerfumeUsed)
             {
                 BoySoapScript.instance.perfumeBtn.enabled = true;
@@ -692,7 +692,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         if (transform.name == "MaskBrush")
         {
             GameObject.Find("Maskmain").GetComponent<TransitionMove>().playReverse();
-            GameObject.Find("Maskmain").gameObject.SetActive(false);
+            GameObject.Find("Maskmain").SetActive(false);
             SoapSpaScript.instance.maskhide();
             GameObject.Find("BlackHeadTry").GetComponent<TransitionMove>().playForward();
             SoapSpaScript.instance.handPointerShow();
@@ -701,7 +701,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         if (transform.name == "SoapBrush")
         {
             GameObject.Find("Soapmain").GetComponent<TransitionMove>().playReverse();
-            GameObject.Find("Soapmain").gameObject.SetActive(false);
+            GameObject.Find("Soapmain").SetActive(false);
             SoapSpaScript.instance.maskhide();
             GameObject.Find("Shavemain").GetComponent<TransitionMove>().playForward();
             SoundManager.Instance.Sparkle_Click();
@@ -712,7 +712,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
             SoundManager.Instance.Sparkle_Click();
             GameManager.Instance.startParticleOff();
             SoapSpaScript.instance.facewater.GetComponent<TransitionAlpha>().playForward();
-            GameObject.Find("Touizermain").gameObject.GetComponent<TransitionMove>().playForward();
+            GameObject.Find("Touizermain").GetComponent<TransitionMove>().playForward();
             Invoke("handanimation", 1.5f);
             GameObject.Find("FaceWash").GetComponent<TransitionMove>().playReverse();
             
@@ -720,7 +720,7 @@ public class InteractableItem : MonoBehaviour, IDragHandler, IBeginDragHandler, 
         if (transform.name == "MaskTowel")
         {
             GameObject.Find("MaskTowel").GetComponent<TransitionMove>().playReverse();
-            GameObject.Find("MaskTowel").gameObject.SetActive(false);
+            GameObject.Find("MaskTowel").SetActive(false);
             NextButton.SetActive(true);
         }
     }

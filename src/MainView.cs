@@ -57,7 +57,7 @@ public class MainView : BaseMenu
 					Hashtable hashTable = new Hashtable();
 					hashTable.Add("scale", Vector3.one);
 					hashTable.Add("time", 0.5f);
-					iTween.ScaleTo(quitPopup.gameObject, hashTable);
+					iTween.ScaleTo(quitPopup, hashTable);
 
 				}
 

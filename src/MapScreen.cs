@@ -90,27 +90,27 @@ public class MapScreen : BaseMenu
     {
         if (GameManager.Instance.gameStats.IsLevel2locked == "False")
         {
-            (locks[0]).gameObject.SetActive(false);
+            locks[0].gameObject.SetActive(false);
             levels[1].GetComponent<TransitionScale>().playForward();
         }
         if (GameManager.Instance.gameStats.IsLevel3locked == "False")
         {
-            (locks[1]).gameObject.SetActive(false);
+            locks[1].gameObject.SetActive(false);
             levels[2].GetComponent<TransitionScale>().playForward();
         }
         if (GameManager.Instance.gameStats.IsLevel4locked == "False")
         {
-            (locks[2]).gameObject.SetActive(false);
+            locks[2].gameObject.SetActive(false);
             levels[3].GetComponent<TransitionScale>().playForward();
         }
         if (GameManager.Instance.gameStats.IsLevel5locked == "False")
         {
-            (locks[3]).gameObject.SetActive(false);
+            locks[3].gameObject.SetActive(false);
             levels[4].GetComponent<TransitionScale>().playForward();
         }      
         if (GameManager.Instance.gameStats.IsLevel6locked == "False")
         {
-            (locks[4]).gameObject.SetActive(false);
+            locks[4].gameObject.SetActive(false);
             levels[5].GetComponent<TransitionScale>().playForward();
         }
     }
