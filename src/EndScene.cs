@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Final scene that rebuilds both outfits from the PlayerPrefs keys saved on the dress-up screen.
@@ -65,28 +66,28 @@ public class EndScene : BaseMenu
         Invoke("StartTextType", 0.3f);
         // Each index is used unchecked, so every key must hold a value within its array. A
         // category never picked reads as 0, so it shows element 0.
-        lipChange.GetComponent<UnityEngine.UI.Image>().sprite = lipstick[UnityEngine.PlayerPrefs.GetInt("LipStick")];
+        lipChange.GetComponent<Image>().sprite = lipstick[PlayerPrefs.GetInt("LipStick")];
         // The veil, crown, bouquet and groom items are read whichever character was dressed, so
         // each of these arrays needs at least one element.
-        veilChange.GetComponent<UnityEngine.UI.Image>().sprite = veilArry[PlayerPrefs.GetInt("Veil")];
-        eyeballchange.GetComponent<UnityEngine.UI.Image>().sprite = eyeballArry[UnityEngine.PlayerPrefs.GetInt("EyeBall")];
-        CrownChange.GetComponent<UnityEngine.UI.Image>().sprite = CrownArry[UnityEngine.PlayerPrefs.GetInt("GirlCrown")];
-      eyeshadowChange.GetComponent<UnityEngine.UI.Image>().sprite = eyeshadow[UnityEngine.PlayerPrefs.GetInt("Blush")];
-        DressChange.GetComponent<UnityEngine.UI.Image>().sprite = Dress[UnityEngine.PlayerPrefs.GetInt("Dress")];
-		ShoesChange.GetComponent<UnityEngine.UI.Image>().sprite = Shoes[UnityEngine.PlayerPrefs.GetInt("Shoes")];
-		facepowderchange.GetComponent<UnityEngine.UI.Image>().sprite = facepowder[UnityEngine.PlayerPrefs.GetInt("powder")];
-		hairchange.GetComponent<UnityEngine.UI.Image>().sprite = hairs[UnityEngine.PlayerPrefs.GetInt("GirlHair")];
+        veilChange.GetComponent<Image>().sprite = veilArry[PlayerPrefs.GetInt("Veil")];
+        eyeballchange.GetComponent<Image>().sprite = eyeballArry[PlayerPrefs.GetInt("EyeBall")];
+        CrownChange.GetComponent<Image>().sprite = CrownArry[PlayerPrefs.GetInt("GirlCrown")];
+      eyeshadowChange.GetComponent<Image>().sprite = eyeshadow[PlayerPrefs.GetInt("Blush")];
+        DressChange.GetComponent<Image>().sprite = Dress[PlayerPrefs.GetInt("Dress")];
+		ShoesChange.GetComponent<Image>().sprite = Shoes[PlayerPrefs.GetInt("Shoes")];
+		facepowderchange.GetComponent<Image>().sprite = facepowder[PlayerPrefs.GetInt("powder")];
+		hairchange.GetComponent<Image>().sprite = hairs[PlayerPrefs.GetInt("GirlHair")];
 
 		//Boy
 
-		pentChange.GetComponent<UnityEngine.UI.Image>().sprite = pentArry[UnityEngine.PlayerPrefs.GetInt("BoyPent")];
-		BoyhairChange.GetComponent<UnityEngine.UI.Image>().sprite = Boyhair[UnityEngine.PlayerPrefs.GetInt("boyHair")];
-        boyEyeBallChange.GetComponent<UnityEngine.UI.Image>().sprite = boyEyeBallArry[UnityEngine.PlayerPrefs.GetInt("boyEyeBall")];
-        shirtChange.GetComponent<UnityEngine.UI.Image>().sprite = shirtArry[UnityEngine.PlayerPrefs.GetInt("BoyShirt")];
-		boyShoesChange.GetComponent<UnityEngine.UI.Image>().sprite = boyShoes[UnityEngine.PlayerPrefs.GetInt("BoyShoes")];
-		boyFlowerChange.GetComponent<UnityEngine.UI.Image>().sprite = boyFlower[UnityEngine.PlayerPrefs.GetInt("BoyFlower")];
-		TieChange.GetComponent<UnityEngine.UI.Image>().sprite = Tie[UnityEngine.PlayerPrefs.GetInt("Tie")];
-		  bouqetChange.GetComponent<UnityEngine.UI.Image>().sprite = bouqet[UnityEngine.PlayerPrefs.GetInt("Bouqet")];
+		pentChange.GetComponent<Image>().sprite = pentArry[PlayerPrefs.GetInt("BoyPent")];
+		BoyhairChange.GetComponent<Image>().sprite = Boyhair[PlayerPrefs.GetInt("boyHair")];
+        boyEyeBallChange.GetComponent<Image>().sprite = boyEyeBallArry[PlayerPrefs.GetInt("boyEyeBall")];
+        shirtChange.GetComponent<Image>().sprite = shirtArry[PlayerPrefs.GetInt("BoyShirt")];
+		boyShoesChange.GetComponent<Image>().sprite = boyShoes[PlayerPrefs.GetInt("BoyShoes")];
+		boyFlowerChange.GetComponent<Image>().sprite = boyFlower[PlayerPrefs.GetInt("BoyFlower")];
+		TieChange.GetComponent<Image>().sprite = Tie[PlayerPrefs.GetInt("Tie")];
+		  bouqetChange.GetComponent<Image>().sprite = bouqet[PlayerPrefs.GetInt("Bouqet")];
 
         GameManager.Instance.googleAnalytics.LogScreen ("LastScene");
 	}
