@@ -83,17 +83,17 @@ public class DressUpScript : BaseMenu {
 	private int cameraButtonActive;
 	private int nextButtonForjewly;
 
-	private bool action1;
-	private bool action2;
-	private bool action3;
-	private bool action4;
-	private bool action5;
+	private bool girlDressPicked;
+	private bool girlCrownPicked;
+	private bool girlShoesPicked;
+	private bool girlFlowerPicked;
+	private bool girlVeilPicked;
 
-	private bool Boycheck1;
-	private bool Boycheck2;
-	private bool Boycheck3;
-	private bool Boycheck4;
-	private bool Boycheck5;
+	private bool boyShirtPicked;
+	private bool boyPentPicked;
+	private bool boyTiePicked;
+	private bool boyShoesPicked;
+	private bool boyFlowerPicked;
 
 	public GameObject boyShirtTick;
 	public GameObject boyPentTick;
@@ -249,7 +249,7 @@ public class DressUpScript : BaseMenu {
 		if (GameManager.Instance.currentState == GameManager.GameState.DRESSMODE) {
 
 
-			if (action1 == true && action2 == true && action3 == true && action4 == true && action5 == true) {
+			if (girlDressPicked == true && girlCrownPicked == true && girlShoesPicked == true && girlFlowerPicked == true && girlVeilPicked == true) {
 				cameraButtonActive = 0;
 				cameraButton.SetActive (true);
 			} 
@@ -260,7 +260,7 @@ public class DressUpScript : BaseMenu {
 
 		if (GameManager.Instance.currentState == GameManager.GameState.BoyDressUp) {
 
-			if (Boycheck1 == true && Boycheck2 == true && Boycheck3 == true && Boycheck4 == true && Boycheck5 == true) {
+			if (boyShirtPicked == true && boyPentPicked == true && boyTiePicked == true && boyShoesPicked == true && boyFlowerPicked == true) {
 				cameraButtonActive = 0;
 				cameraButton.SetActive (true);
 			} 
@@ -274,47 +274,46 @@ public class DressUpScript : BaseMenu {
 
 
 	/// <summary>
-	/// Ticks are only switched on here and never off; the order is dress, crown, shoes, bouquet,
-	/// veil, matching action1 to action5.
+	/// Ticks are only switched on here and never off.
 	/// </summary>
 	void GirlDressTickAfterAction()
 	{
-		if (action1 == true) {
+		if (girlDressPicked == true) {
 			girldressTick.SetActive(true);
 		}
-		if (action2 == true) {
+		if (girlCrownPicked == true) {
 			girlCrownTick.SetActive(true);
 		}
-		if (action3 == true) {
+		if (girlShoesPicked == true) {
 			girlShoesTick.SetActive(true);
 		}
-		if (action4 == true) {
+		if (girlFlowerPicked == true) {
 			girlFlowerTick.SetActive(true);
 		}
-		if (action5 == true) {
+		if (girlVeilPicked == true) {
 			girlVielTick.SetActive(true);
 		}
 	}
 
 
 	/// <summary>
-	/// Boycheck1 to Boycheck5 map to shirt, trousers, tie, shoes and flower ticks.
+	/// As for the bride, the groom's ticks are only switched on here and never off.
 	/// </summary>
 	void BoyDressTickAfterAction()
 	{
-		if (Boycheck1 == true) {
+		if (boyShirtPicked == true) {
 			boyShirtTick.SetActive(true);
 		}
-		if (Boycheck2 == true) {
+		if (boyPentPicked == true) {
 			boyPentTick.SetActive(true);
 		}
-		if (Boycheck3 == true) {
+		if (boyTiePicked == true) {
 			boyTieTick.SetActive(true);
 		}
-		if (Boycheck4 == true) {
+		if (boyShoesPicked == true) {
 			boyShoesTick.SetActive(true);
 		}
-		if (Boycheck5 == true) {
+		if (boyFlowerPicked == true) {
 			boyFloweTick.SetActive(true);
 		}
 	}
@@ -369,7 +368,7 @@ public class DressUpScript : BaseMenu {
 		DressChange.GetComponent<Image> ().sprite = Dress [DressObj];
 		DressChange.GetComponent<TransitionScale>().playForward();
 		DressChange.GetComponent<TransitionMove> ().playForward ();
-        action1 = true;
+        girlDressPicked = true;
         DressChange.GetComponent<TransitionScale>().playForward();
 	}
 
@@ -383,22 +382,22 @@ public class DressUpScript : BaseMenu {
 	/// Despite its name this sets the crown: it saves "GirlCrown", and EndScene reads that key for
 	/// CrownChange.
 	/// </summary>
-	public void SelectBag(int BagArrayObj)//Crown
+	public void SelectBag(int CrownObj)//Crown
 	{
 		SoundManager.Instance.Play_OneShot ();
 		SoundManager.Instance.Feed_Back ();
-		PlayerPrefs.SetInt ("GirlCrown", BagArrayObj);
+		PlayerPrefs.SetInt ("GirlCrown", CrownObj);
 		BagChange.SetActive (true);
-		BagChange.GetComponent<Image> ().sprite = BagArray[BagArrayObj];
+		BagChange.GetComponent<Image> ().sprite = BagArray[CrownObj];
 		GameManager.Instance.startParticleOff ();
-		action2 = true;
+		girlCrownPicked = true;
 		BagChange.GetComponent<TransitionScale>().playForward();
 		BagChange.GetComponent<TransitionMove> ().playForward ();
 
 	}
 
 	/// <summary>
-	/// Marks action5, the veil category; it changes the sprite without the scale or move
+	/// Marks the veil category picked; it changes the sprite without the scale or move
 	/// transitions the other picks play.
 	/// </summary>
 	public void SelectVeil(int VeilObj)
@@ -410,7 +409,7 @@ public class DressUpScript : BaseMenu {
 
 		vielchange.GetComponent<Image>().sprite = vielSprite[VeilObj];
 		GameManager.Instance.startParticleOff ();
-		action5 = true;
+		girlVeilPicked = true;
 		
 
 	}
@@ -422,7 +421,7 @@ public class DressUpScript : BaseMenu {
 		PlayerPrefs.SetInt("Bouqet",bouquetObj);
 		GameManager.Instance.startParticleOff ();
 		bouquestChange.SetActive(true);
-		action4 = true;
+		girlFlowerPicked = true;
 		bouquestChange.GetComponent<Image>().sprite = bouquestArry[bouquetObj];
 		bouquestChange.GetComponent<TransitionScale>().playForward();
 		bouquestChange.GetComponent<TransitionMove> ().playForward ();
@@ -443,7 +442,7 @@ public class DressUpScript : BaseMenu {
 		ShoesChange.SetActive (true);
 		Invoke ("waitfordress", 0.5f);
 		PlayerPrefs.SetInt ("Shoes", ShoesObj);
-		action3 = true;
+		girlShoesPicked = true;
 		ShoesChange.GetComponent<Image> ().sprite = shoes[ShoesObj];
 		ShoesChange.GetComponent<TransitionScale>().playForward();
 		ShoesChange.GetComponent<TransitionMove> ().playForward ();
@@ -455,17 +454,17 @@ public class DressUpScript : BaseMenu {
 
 
 	/// <summary>
-	/// This picks the groom's tie: it saves "Tie" and sets Boycheck3, and EndScene reads "Tie" into
-	/// TieChange.
+	/// This picks the groom's tie: it saves "Tie" and sets boyTiePicked, and EndScene reads "Tie"
+	/// into TieChange.
 	/// </summary>
-	public void SelectHair(int HairObj)
+	public void SelectHair(int TieObj)
 	{
 		SoundManager.Instance.Play_OneShot ();
 
-		PlayerPrefs.SetInt ("Tie", HairObj);
+		PlayerPrefs.SetInt ("Tie", TieObj);
 		hairchange.SetActive (true);
-		Boycheck3 = true;
-		hairchange.GetComponent<Image> ().sprite = hair[HairObj];
+		boyTiePicked = true;
+		hairchange.GetComponent<Image> ().sprite = hair[TieObj];
 		SoundManager.Instance.Feed_Back ();
 		GameManager.Instance.startParticleOff ();
 		hairchange.GetComponent<TransitionScale>().playForward();
@@ -474,16 +473,16 @@ public class DressUpScript : BaseMenu {
 
 
 	/// <summary>
-	/// This picks the groom's flower: it saves "BoyFlower" and sets Boycheck5.
+	/// This picks the groom's flower: it saves "BoyFlower" and sets boyFlowerPicked.
 	/// </summary>
-	public void SelectBread(int BreadObj)
+	public void SelectBread(int FlowerObj)
 	{
 
 		SoundManager.Instance.Play_OneShot ();
-		PlayerPrefs.SetInt("BoyFlower",BreadObj);
+		PlayerPrefs.SetInt("BoyFlower",FlowerObj);
 		breadChange.SetActive (true);
-		Boycheck5 = true;
-		breadChange.GetComponent<Image>().sprite = breadArry[BreadObj];
+		boyFlowerPicked = true;
+		breadChange.GetComponent<Image>().sprite = breadArry[FlowerObj];
 		SoundManager.Instance.Feed_Back ();
 		GameManager.Instance.startParticleOff();
 		breadChange.GetComponent<TransitionScale>().playForward();
@@ -497,7 +496,7 @@ public class DressUpScript : BaseMenu {
 		// Picking a shirt turns on the flower button's Button component, so the flower choice can
 		// only follow a shirt.
 		flowerBtn.GetComponent<Button> ().enabled = true;
-		Boycheck1 = true;
+		boyShirtPicked = true;
 		shirtChange.GetComponent<Image> ().sprite = shirtArry[ShirtObj];
 		SoundManager.Instance.Feed_Back ();
 		GameManager.Instance.startParticleOff();
@@ -510,7 +509,7 @@ public class DressUpScript : BaseMenu {
 		SoundManager.Instance.Play_OneShot ();
 		PlayerPrefs.SetInt("BoyPent",PentObj);
 		pentChange.SetActive (true);
-		Boycheck2 = true;
+		boyPentPicked = true;
 		pentChange.GetComponent<Image>().sprite = pentArry[PentObj];
 		SoundManager.Instance.Feed_Back ();
 		GameManager.Instance.startParticleOff ();
@@ -523,7 +522,7 @@ public class DressUpScript : BaseMenu {
 		SoundManager.Instance.Play_OneShot ();
 		PlayerPrefs.SetInt("BoyShoes",ShoesObj);
 		boyShoesChange.SetActive (true);
-		Boycheck4 = true;
+		boyShoesPicked = true;
 		boyShoesChange.GetComponent<Image> ().sprite = boyShoes[ShoesObj];
 		SoundManager.Instance.Feed_Back ();
 		GameManager.Instance.startParticleOff ();
